@@ -1,0 +1,58 @@
+using UnityEngine;
+
+public class WolrdSelection : MonoBehaviour 
+{
+	public Menu_BikeMaster ReffMenu;
+
+	public static WolrdSelection obj;
+	// Use this for initialization
+	void Awake ()
+	{
+		obj = this;
+	}
+	void Start()
+	{
+		this.gameObject.SetActive(false);
+	}
+
+	public void Open()
+	{
+		this.gameObject.SetActive(true);
+		UpdatePageStatus();
+	}
+	public void Close()
+	{
+		this.gameObject.SetActive(false);
+	}
+
+
+	public void backClose ()
+	{
+		Close();
+		BS_Menu.Obj.ShowMenu();
+		ReffMenu.Open(0);
+	}
+
+	public void UpdatePageStatus()
+	{		
+		// A handler is added on each Open and never removed, so repeated opens add repeated
+		// checkBack calls.
+		BackNavController.backfunctionEvent += new BackNavController.backFunction(checkBack);
+		// The page name is appended to the navigation string only once, guarded by a substring
+		// check.
+		if(!BackNavController.pageNavigationStr.Contains(""+this.name))
+		{
+			BackNavController.pageNavigationStr += "_"+this.name;
+			BackNavController.Instance.Checklist(this.gameObject);
+		}
+	}
+	
+	
+	void checkBack()
+	{
+		if(this.gameObject.activeSelf)
+		{
+			
+		}
+	}
+}

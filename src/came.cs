@@ -1,0 +1,25 @@
+using UnityEngine;
+
+/// <summary>
+/// Logs whenever any collider enters this trigger.
+/// </summary>
+public class came : MonoBehaviour {
+	public Transform hero;
+	// Use this for initialization
+	void Start () 
+	{
+	
+	}
+	
+	// Update is called once per frame
+	void Update () 
+	{
+
+		
+		
+	}
+	void OnTriggerEnter(Collider hero)
+	{
+	print ("arj");
+	}
+}
