@@ -4,7 +4,7 @@ using UnityEngine.SceneManagement;
 /// <summary>
 /// Levels are grouped three to a page in Levelsets.
 /// </summary>
-public class LevelSelectionCs : MonoBehaviour 
+public class LevelSelection_BikeMaster : MonoBehaviour 
 {
 	public GameObject[] Levels;
 
@@ -16,6 +16,7 @@ public class LevelSelectionCs : MonoBehaviour
 
 	int index = 0;
 	bool isTweendone = true;
+	public static int SelectedLevel;
 	
 	// Use this for initialization
 	void Start () 
@@ -119,6 +120,7 @@ public class LevelSelectionCs : MonoBehaviour
 		if (level <= PlayerPrefs.GetInt("LevelsUnlocked"))
 		{
 			PlayerPrefs.SetInt ("SelectedLevel", level);
+			SelectedLevel = level;
 			// The game scene is reached through the Loading scene, which reads nextlevel.
 			LoadingCs.nextlevel = "InGameNew";
 			SceneManager.LoadScene("Loading");

@@ -1,10 +1,11 @@
 using UnityEngine;
 
-public class WolrdSelection : MonoBehaviour 
+public class SelectWorld_BM : MonoBehaviour 
 {
 	public Menu_BikeMaster ReffMenu;
 
-	public static WolrdSelection obj;
+	public static SelectWorld_BM obj;
+	public static int selectedWorld = 1;
 	// Use this for initialization
 	void Awake ()
 	{
@@ -25,6 +26,12 @@ public class WolrdSelection : MonoBehaviour
 		this.gameObject.SetActive(false);
 	}
 
+
+	public void ChooseWorld(int world)
+	{
+		selectedWorld = world;
+		Close();
+	}
 
 	public void backClose ()
 	{

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Level editor panel.
+/// </summary>
+public class MainView : MonoBehaviour
+{
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// In-level popup; GameController only shows it.
+/// </summary>
+public class SkipLevel_BM : MonoBehaviour
+{
+}
