@@ -184,6 +184,8 @@ public class CarSelection : MonoBehaviour {
 		else
 		{
 			PriceText.text = CarPrices[CurIndex].ToString();
+			Lock.SetActive(true);
+			BuyButton.SetActive(true);
 			PlayButton.SetActive(false);
 			PricePatch.SetActive(true);
 			Fshare.SetActive(false);

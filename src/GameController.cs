@@ -332,12 +332,10 @@ public class GameController : MonoBehaviour
 
         }
         Debug.Log("lvl unlocked" +CurrentLevel);
-        // levelsUnlocked is written for every world, including world 2, in addition to the
-        // world-specific key.
-        PlayerPrefManager.setIntVal(PlayerPrefManager.levelsUnlocked, CurrentLevel);
 
         if (SelectWorld_BM.selectedWorld == 1)
         {
+            PlayerPrefManager.setIntVal(PlayerPrefManager.levelsUnlocked, CurrentLevel);
         }
         else if (SelectWorld_BM.selectedWorld == 2)
         {
@@ -420,9 +418,7 @@ public class GameController : MonoBehaviour
         for (var i = 0; i < 3; i++)
         {
 
-            // The effect is placed at the same offset each loop, so it is effectively a single
-            // placement followed by a 1.5 s wait.
-            eff.transform.position = lcEffectsPos - new Vector3(zpos[0] -2.5f , 0.1f,2f);
+            eff.transform.position = lcEffectsPos - new Vector3(zpos[i] -2.5f , 0.1f,2f);
             yield return new WaitForSeconds(0.5f);
         }
     }

@@ -72,10 +72,9 @@ public class LevelSelection_BikeMaster : MonoBehaviour
 	}
 	public void prevBtn()
 	{
-		// Unlike nextBtn, isTweendone is never cleared here, so repeated prev taps are not blocked
-		// during the tween.
 		if(isTweendone)
 		{
+			isTweendone = false;
 			if (index > 0)
 			{
 				index--;

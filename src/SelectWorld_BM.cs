@@ -42,8 +42,8 @@ public class SelectWorld_BM : MonoBehaviour
 
 	public void UpdatePageStatus()
 	{		
-		// A handler is added on each Open and never removed, so repeated opens add repeated
-		// checkBack calls.
+		// Removed first, so repeated opens keep a single checkBack call.
+		BackNavController.backfunctionEvent -= new BackNavController.backFunction(checkBack);
 		BackNavController.backfunctionEvent += new BackNavController.backFunction(checkBack);
 		// The page name is appended to the navigation string only once, guarded by a substring
 		// check.
@@ -59,7 +59,7 @@ public class SelectWorld_BM : MonoBehaviour
 	{
 		if(this.gameObject.activeSelf)
 		{
-			
+			backClose();
 		}
 	}
 }

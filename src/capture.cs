@@ -25,8 +25,7 @@ public class capture : MonoBehaviour {
 	}
 
     /// <summary>
-    /// Only the first two shots are taken: Count is compared but never increased here, so each call
-    /// overwrites slot 0 until Resetcapture.
+    /// Only the first two shots are taken, into slots 0 and 1, until Resetcapture.
     /// </summary>
     IEnumerator Capturedata1(bool Snap=false) {
 
@@ -45,6 +44,7 @@ public class capture : MonoBehaviour {
             tex[Count].Apply();
             // PNG bytes are kept in a static array so they outlive this scene.
             Photosarray[Count] = tex[Count].EncodeToPNG();
+            Count++;
 
             if (Snap)
             {
