@@ -34,8 +34,6 @@ public static class Scenes
 		menu.settings = Make("settings", canvas, false);
 		menu.store = Make("store", canvas, false);
 		menu.menuset = Make("menuset", canvas);
-		menu.bgcanvas = Make("bgcanvas", canvas);
-		menu.bikeset3d = Make("bikeset3d", canvas);
 		menu.OutfitsPage = Make("OutfitsPage", canvas, false);
 		menu.TotalMenu = Make("TotalMenu", canvas);
 		menu.commonPanel = Make("commonPanel", canvas, false);
@@ -87,7 +85,6 @@ public static class Scenes
 			Make("lock", level.transform, false);
 			Label("number", level.transform);
 		}
-		levels.Lock = new Sprite { name = "lock" };
 		return page;
 	}
 
@@ -171,17 +168,12 @@ public static class Scenes
 		game.ProgressSetup = Make("ProgressSetup", hud, false);
 		game.ProgressBar = Picture("ProgressBar", hud);
 		game.ProgressBar.rectTransform.sizeDelta = new Vector2(400, 20);
-		game.ProgressBG = Picture("ProgressBG", hud);
 		game.ProgressPointer = Picture("ProgressPointer", hud);
 		game.ProgressPointer.rectTransform.sizeDelta = new Vector2(20, 20);
-		game.bar = Picture("bar", hud);
 		game.stars = new[] { Picture("Star1", hud), Picture("Star2", hud), Picture("Star3", hud) };
 		game.summaryTxts = new[] { Label("YourScore", hud), Label("Coins", hud), Label("TotalScore", hud) };
-		game.GameContinuePanel = Make("GameContinue", hud, false);
 		game.GameOver = Make("GameOver", hud, false);
 		game.levelFailRef = Make("LevelFail", hud, false).AddComponent<Levelfail1>();
-		game.pauseScriptRef = Make("Pause", hud, false).AddComponent<Pause_BikeMaster>();
-		game.skipLvlRef = Make("SkipLevel", hud, false).AddComponent<SkipLevel_BM>();
 		game.lvlCompleteScriptRef = Make("LevelComplete", hud, false).AddComponent<LevelComplte_BikeMaster>();
 		game.lvlCompleteScriptRef.stars = new[] { Make("Star1", game.lvlCompleteScriptRef.transform), Make("Star2", game.lvlCompleteScriptRef.transform), Make("Star3", game.lvlCompleteScriptRef.transform) };
 		game.RateusReff = Make("RateUs", hud, false).AddComponent<RateUs_BM>();

@@ -111,7 +111,7 @@ namespace UnityEngine {
 					b.awoken = true;
 					Deliver(b, "Awake", null);
 				}
-				active &= go.activeInHierarchy && b.enabled;
+				active &= b.enabled;
 				if (active != b.live) {
 					b.live = active;
 					Deliver(b, active ? "OnEnable" : "OnDisable", null);
