@@ -11,7 +11,7 @@ public class iTweenPath : MonoBehaviour {
 		paths[pathName] = this;
 	}
 
-	// The nodes of the enabled path of that name, or null.
+	// The nodes of the path of that name, or null.
 	public static Vector3[] GetPath(string requestedName) {
 		return paths.TryGetValue(requestedName, out iTweenPath path) && path ? path.nodes.ToArray() : null;
 	}

@@ -29,10 +29,11 @@ namespace UnityEngine {
 		public static void Frame() {
 			Time.deltaTime = frameTime * Time.timeScale;
 			now += Time.deltaTime;
-			foreach (MonoBehaviour b in Behaviours().Where(b => b.live && !b.started).ToList()) {
-				b.started = true;
-				Deliver(b, "Start", null);
-			}
+			foreach (MonoBehaviour b in Behaviours().Where(b => !b.started).ToList())
+				if (b.live) {
+					b.started = true;
+					Deliver(b, "Start", null);
+				}
 			foreach (MonoBehaviour b in Behaviours().Where(b => b.started).ToList())
 				if (b.live)
 					Deliver(b, "Update", null);
@@ -116,6 +117,9 @@ namespace UnityEngine {
 					b.live = active;
 					Deliver(b, active ? "OnEnable" : "OnDisable", null);
 				}
+				// Deactivating an object stops its coroutines; its invokes go on.
+				if (!go.activeInHierarchy)
+					routines.RemoveAll(r => r.owner == b);
 			}
 			foreach (Transform child in go.transform)
 				Refresh(child.gameObject);

@@ -16,6 +16,8 @@ namespace UnityEngine {
 		public static GameObject Instantiate(GameObject original) {
 			Engine.building++;
 			GameObject copy = original.Copy(null);
+			copy.name += "(Clone)";
+			copy.transform.position = original.transform.position;
 			Engine.building--;
 			Engine.Refresh(copy);
 			return copy;
