@@ -10,7 +10,7 @@ public class BackNavController : MonoBehaviour
 	public delegate void backFunction();
 	public static event backFunction backfunctionEvent;
 	public static string pageNavigationStr = "";
-	List<GameObject> pages = new List<GameObject>();
+	static List<GameObject> pages = new List<GameObject>();
 
 	void Awake()
 	{

@@ -25,6 +25,10 @@ public class SelectWorld_BM : MonoBehaviour
 	{
 		this.gameObject.SetActive(false);
 	}
+	void OnDisable()
+	{
+		BackNavController.backfunctionEvent -= new BackNavController.backFunction(checkBack);
+	}
 
 
 	public void ChooseWorld(int world)
