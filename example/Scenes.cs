@@ -144,6 +144,10 @@ public static class Scenes
 		mover.Pointmove = Make("MoverTarget", obstacle, true, 10);
 		mover.Movepos = new Vector3[2];
 		Make("Slider", obstacle).AddComponent<Simplemove>().Valuetomove = 5;
+		iTweenPath ramp = obstacle.gameObject.AddComponent<iTweenPath>();
+		ramp.pathName = "ramp";
+		ramp.nodes.AddRange(new[] { new Vector3(0, 3), new Vector3(4, 3) });
+		Make("PathMover", obstacle).AddComponent<Moveinpath>().Pathstring = "ramp";
 		Rotatobjectto turner = Make("Turner", obstacle).AddComponent<Rotatobjectto>();
 		turner.Anglevalue = 90;
 		Make("Swing", level.transform).AddComponent<Ping>();
@@ -175,7 +179,7 @@ public static class Scenes
 		game.GameOver = Make("GameOver", hud, false);
 		game.levelFailRef = Make("LevelFail", hud, false).AddComponent<Levelfail1>();
 		game.lvlCompleteScriptRef = Make("LevelComplete", hud, false).AddComponent<LevelComplte_BikeMaster>();
-		game.lvlCompleteScriptRef.stars = new[] { Make("Star1", game.lvlCompleteScriptRef.transform), Make("Star2", game.lvlCompleteScriptRef.transform), Make("Star3", game.lvlCompleteScriptRef.transform) };
+		game.lvlCompleteScriptRef.stars = new[] { "Star1", "Star2", "Star3" }.Select(star => Make(star, game.lvlCompleteScriptRef.transform, false)).ToArray();
 		game.RateusReff = Make("RateUs", hud, false).AddComponent<RateUs_BM>();
 		game.RateusReff.messageText = Label("Message", game.RateusReff.transform);
 		game.multiPlayerFinishRef = Make("MultiPlayerFinish", hud, false).AddComponent<MultiPlayerFinish>();
@@ -193,6 +197,8 @@ public static class Scenes
 		sounds.bikeSound = Make("BikeSound", sounds.transform).AddComponent<AudioSource>();
 		sounds.bgMusic.clip = new AudioClip { name = "music" };
 		sounds.bgMusic.Play();
+		sounds.bikeSound.clip = new AudioClip { name = "engine" };
+		sounds.bikeSound.Play();
 		sounds.source1Clips = new[] { new AudioClip { name = "win" }, new AudioClip { name = "crash" } };
 		sounds.source3Clips = new[] { new AudioClip { name = "cheer" } };
 	}

@@ -105,6 +105,13 @@ public class EditorTests : Play
 		Assert.Equal("hint2", help.Help_images.GetComponent<Image>().sprite.name);
 		Assert.Equal(new Vector3(-401, 119), help.Help_images.transform.localPosition);
 		Assert.False(help.Arrow.activeSelf);
+		foreach ((int step, string hint) in new[] { (3, "hint2"), (4, "hint3"), (5, "hint4"), (6, "hint5") })
+		{
+			Tutorialhelp.Helpcount = step;
+			help.Nexthelp();
+			Engine.Run(.6f);
+			Assert.Equal(hint, help.Help_images.GetComponent<Image>().sprite.name);
+		}
 		Tutorialhelp.Helpcount = 7;
 		help.Nexthelp();
 		Assert.False(help.HelpHolder.activeSelf);

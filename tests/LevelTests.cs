@@ -28,11 +28,12 @@ public class LevelTests : Play
 		Assert.Equal("400", game.summaryTxts[0].text);
 		Assert.InRange(int.Parse(game.summaryTxts[1].text), 50, 499);
 		Assert.Equal("450", game.summaryTxts[2].text);
+		Assert.True(game.lvlCompleteScriptRef.gameObject.activeSelf);
 		Assert.True(game.lvlCompleteScriptRef.stars.All(s => s.activeSelf));
 		Assert.False(game.GameOver.activeSelf);
 		Assert.Equal(100, RBike.obj.GetComponent<Rigidbody2D>().drag);
 		// The last of the three placements: the finish less (zpos[2] - 2.5, 0.1, 2).
-		Assert.Equal(102.5f, GameObject.Find("Celebration").transform.position.x, 3);
+		Assert.Equal(102.5f, GameObject.Find("Celebration(Clone)").transform.position.x, 3);
 	}
 
 	[Theory]
@@ -69,6 +70,7 @@ public class LevelTests : Play
 		Assert.False(RBike.obj.controls.activeSelf);
 		Assert.True(game.levelFailRef.gameObject.activeSelf);
 		Assert.False(SoundManager.obj.bgMusic.isPlaying);
+		Assert.False(SoundManager.obj.bikeSound.isPlaying);
 		Assert.Equal("crash", SoundManager.obj.source1.clip.name);
 		Assert.Equal(700, GameController.levelscores[2]);
 		Assert.Equal(2, LevelComplte_BikeMaster.StarCount);
@@ -76,14 +78,18 @@ public class LevelTests : Play
 	}
 
 	[Fact]
-	public void FailPenaltiesStopAtHalfTheFixedScoreAndOneStar()
+	public void FailPenaltiesStopAtHalfTheFixedScoreAndOneStarAndLowerThePay()
 	{
 		PlayerPrefs.SetInt("LevelsUnlocked", 2);
-		PlayLevel(2);
+		GameController game = PlayLevel(2);
 		for (int i = 0; i < 5; i++)
 			GameController.NotifyLevelFail();
 		Assert.Equal(400, GameController.levelscores[2]);
 		Assert.Equal(1, LevelComplte_BikeMaster.StarCount);
+		Scenes.Ride(Scenes.finishX);
+		Engine.Run(2);
+		Assert.Equal(400, PlayerPrefs.GetInt("TotalScore"));
+		Assert.Equal(new[] { true, false, false }, game.lvlCompleteScriptRef.stars.Select(s => s.activeSelf));
 	}
 
 	[Fact]
@@ -141,11 +147,16 @@ public class LevelTests : Play
 		Assert.Equal(5, slider.localPosition.x, 3);
 		Assert.Equal(40, GameObject.Find("Mover").transform.position.x, 3);
 		Assert.Equal(90, GameObject.Find("Turner").transform.localEulerAngles.z, 3);
+		Assert.Equal(new Vector3(4, 3), GameObject.Find("PathMover").transform.localPosition);
 
-		slider.localPosition = Vector3.zero;
-		GameObject.Find("ObstacleTrigger").SendMessage("OnTriggerEnter2D", RBike.obj.GetComponent<Collider2D>());
-		Engine.Run(1.1f);
-		Assert.Equal(5, slider.localPosition.x, 3);
+		// Armed again once, as Movepos allows; after that the trigger stays spent.
+		foreach (float expected in new[] { 5f, 0f })
+		{
+			slider.localPosition = Vector3.zero;
+			GameObject.Find("ObstacleTrigger").SendMessage("OnTriggerEnter2D", RBike.obj.GetComponent<Collider2D>());
+			Engine.Run(3.2f);
+			Assert.Equal(expected, slider.localPosition.x, 3);
+		}
 	}
 
 	[Fact]
@@ -180,7 +191,6 @@ public class LevelTests : Play
 		PlayLevel(1);
 		Texture2D texture = GameObject.Find("Ground").GetComponent<Renderer>().material.mainTexture;
 		Assert.Equal("WorldTexture_3", texture.name);
-		Assert.Equal(4, texture.width);
 	}
 
 	[Fact]

@@ -59,7 +59,9 @@ public class MenuTests : Play
 		Engine.Run(.1f);
 		Assert.Equal("MainMenu", Engine.scene);
 		levels.SelectLevel(4);
-		Engine.Run(.1f);
+		Engine.Frame();
+		Assert.Equal("Loading", Engine.scene);
+		Engine.Frame();
 		Assert.Equal("InGameNew", Engine.scene);
 		Assert.Equal(4, LevelSelection_BikeMaster.SelectedLevel);
 	}
@@ -96,6 +98,9 @@ public class MenuTests : Play
 		menu.backtomenu();
 		Assert.True(menu.menu.activeSelf);
 		Assert.False(menu.bikeselection.activeSelf);
+		menu.GotoLevels(false);
+		Assert.False(menu.ls.activeSelf);
+		Assert.True(menu.OutfitsPage.activeSelf);
 		menu.showlb();
 		menu.showach();
 		menu.moregames();
@@ -108,14 +113,15 @@ public class MenuTests : Play
 		Assert.False(world.gameObject.activeSelf);
 		world.Open();
 		world.Open();
-		Delegate back = (Delegate)typeof(BackNavController).GetField("backfunctionEvent", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-		Assert.Single(back.GetInvocationList());
+		FieldInfo handlers = typeof(BackNavController).GetField("backfunctionEvent", BindingFlags.NonPublic | BindingFlags.Static);
+		Assert.Single(((Delegate)handlers.GetValue(null)).GetInvocationList());
 		Assert.Equal("_WorldSelection", BackNavController.pageNavigationStr);
 		Engine.Press(KeyCode.Escape);
 		Assert.False(world.gameObject.activeSelf);
 		Assert.True(BS_Menu.Obj.gameObject.activeSelf);
 		Assert.True(Engine.Find<Menupage>().menu.activeSelf);
 		Assert.Equal("", BackNavController.pageNavigationStr);
+		Assert.Null(handlers.GetValue(null));
 
 		world.ReffMenu.Open(1);
 		Engine.Press(KeyCode.Escape);
@@ -157,15 +163,36 @@ public class MenuTests : Play
 		Engine.Click(new Vector2(600, 180));
 		Assert.Equal("201", tiles.GetChild(0).GetComponentInChildren<Text>().text);
 
+		GUITexture tab6 = GameObject.Find("downTab6").GetComponent<GUITexture>();
+		Assert.Equal(0, tab6.color.a);
 		Engine.Click(new Vector2(1200, 320));
 		Engine.Run(1);
 		Assert.Equal(.1282493f, GameObject.Find("Group2").transform.localPosition.x, 4);
-		Assert.Equal(1, GameObject.Find("downTab6").GetComponent<GUITexture>().color.a);
+		Assert.Equal(1, tab6.color.a);
+		Engine.Click(new Vector2(50, 320));
+		Engine.Run(1);
+		Assert.Equal(.1282493f, GameObject.Find("Group1").transform.localPosition.x, 4);
+		Assert.Equal(0, tab6.color.a);
 		Engine.Click(new Vector2(300, 550));
 		Engine.Run(.6f);
 		Assert.False(SyroVo.InUserlvlActive);
 		Assert.Equal(2, GameObject.Find("UserLevels").transform.position.x);
 		Assert.Equal(0, GameObject.Find("DownloadLevels").transform.position.x);
 		Assert.Equal("Ramp", SliderControlHorizontal.mee.transform.GetChild(0).GetComponentInChildren<Text>().text);
+
+		PlayerPrefs.SetInt("CreatedLevels", 1);
+		PlayerPrefs.SetString("CreatedLevel1", "Jump");
+		SyroVo.userlvlUp();
+		Engine.Run(.6f);
+		Engine.Click(new Vector2(800, 550));
+		Engine.Run(.6f);
+		Assert.Equal(0, GameObject.Find("CreateLevels").transform.position.x);
+		Assert.Equal("Jump", SlidercreatelvlControlHorizontal.mee.transform.GetChild(0).GetComponentInChildren<Text>().text);
+		SyroVo.userlvlUp();
+		Engine.Run(.6f);
+		Engine.Click(new Vector2(1200, 660));
+		Engine.Run(.6f);
+		Assert.False(SyroVo.InUserlvlActive);
+		Assert.Equal(2, GameObject.Find("UserLevels").transform.position.x);
 	}
 }
