@@ -13,9 +13,11 @@ public class showphotos : MonoBehaviour {
 	
 
     public void ShowImage() {
+        // Reads only slot 0; with no shot stored there is nothing to show.
+        if (capture.Photosarray[0] == null)
+            return;
         // The size given here is replaced by LoadImage with the PNG's own size.
         Textures[0] = new Texture2D(Screen.width, Screen.height);
-        // Reads only slot 0; if no capture was taken this call gets null.
         Textures[0].LoadImage(capture.Photosarray[0]);
         // The sprite covers only the lower-left half-screen area, which must fit within the loaded
         // image.

@@ -26,6 +26,8 @@ public class EditorTests : Play
 		Assert.Equal(732, show.Image[0].overrideSprite.texture.width);
 		Assert.Equal(720, show.Image[0].overrideSprite.texture.height);
 		Assert.Null(capture.Photosarray[0]);
+		show.ShowImage();
+		Assert.Equal(732, show.Image[0].overrideSprite.texture.width);
 	}
 
 	static GameObject Button(string name, Transform parent = null)
