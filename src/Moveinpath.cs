@@ -33,7 +33,7 @@ public class Moveinpath : MonoBehaviour {
             {
                 return;
             }
-            Vector3 ss=transform.position;
+            Vector3 ss=transform.localPosition;
             // Lifts the object by Heightvalue over 0.15 s before the main move, and the second
             // tween waits out that 0.15 s delay.
             iTween.MoveTo(gameObject, iTween.Hash("y", ss.y+Heightvalue,"time",0.15, "easetype", "Linear", "islocal", true));
