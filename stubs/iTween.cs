@@ -7,7 +7,7 @@ using System.Linq;
 using UnityEngine;
 
 public class iTween : MonoBehaviour {
-	public enum EaseType { linear, easeOutBack, easeOutCirc, easeOutSine }
+	public enum EaseType { linear, easeOutBack, easeOutCirc, easeOutSine, easeInExpo, easeOutExpo }
 	public enum LoopType { none, loop, pingPong }
 
 	static List<iTween> tweens = new List<iTween>();
@@ -132,6 +132,8 @@ public class iTween : MonoBehaviour {
 			case EaseType.easeOutBack: t -= 1; return t * t * (2.70158f * t + 1.70158f) + 1;
 			case EaseType.easeOutCirc: t -= 1; return (float)Math.Sqrt(1 - t * t);
 			case EaseType.easeOutSine: return (float)Math.Sin(t * Math.PI / 2);
+			case EaseType.easeInExpo: return (float)Math.Pow(2, 10 * (t - 1));
+			case EaseType.easeOutExpo: return t == 1 ? 1 : 1 - (float)Math.Pow(2, -10 * t);
 			default: return t;
 		}
 	}
