@@ -169,6 +169,12 @@ public class Menupage : MonoBehaviour {
 		menuset.SetActive (true);
 		commonPanel.SetActive (false);
 		store.SetActive (false);
+		// Back to the page that opened the store; the record is cleared for the next opening.
+		if(fromBikeSel || fromCharSel)
+			play();
+		if(fromCharSel)
+			ShowOutfitsMenu(true);
+		fromMenu = fromBikeSel = fromCharSel = false;
 	}
 
 	public void bikeselectplay()
