@@ -80,11 +80,11 @@ public class GameController : MonoBehaviour
             {
                 // Uses straight-line distance, e.g. a star 30 units from start on a 120-unit level
                 // lands at 25% of the bar width.
-                float sub = Vector3.Distance(StarsT[i].position, StartPoin.position) / Vector3.Distance(EndPoint.position, StartPoin.position);
+                float ratio = Vector3.Distance(StarsT[i].position, StartPoin.position) / Vector3.Distance(EndPoint.position, StartPoin.position);
 
                 Vector2 pos = stars[i].rectTransform.anchoredPosition;
 
-                pos.x = ProgressBar.rectTransform.anchoredPosition.x + ProgressBar.rectTransform.sizeDelta.x * sub;
+                pos.x = ProgressBar.rectTransform.anchoredPosition.x + ProgressBar.rectTransform.sizeDelta.x * ratio;
 
                 stars[i].rectTransform.anchoredPosition = pos;
             }
@@ -367,20 +367,20 @@ public class GameController : MonoBehaviour
 
        
     }
-    void yourScoreTween1(int aa2)
+    void yourScoreTween1(int value)
     {
 
-        summaryTxts[0].text = aa2.ToString();
+        summaryTxts[0].text = value.ToString();
     }
-    void yourScoreTween2(int aa2)
+    void yourScoreTween2(int value)
     {
 
-        summaryTxts[1].text = aa2.ToString();
+        summaryTxts[1].text = value.ToString();
     }
-    void yourScoreTween3(int aa2)
+    void yourScoreTween3(int value)
     {
 
-        summaryTxts[2].text = aa2.ToString();
+        summaryTxts[2].text = value.ToString();
     }
 
     void StopCamera ()
@@ -413,17 +413,17 @@ public class GameController : MonoBehaviour
     IEnumerator showLevelCompAnim()
     {
         GameObject eff = Instantiate(GameEffectsControler.instance.particleSystems [0]);
-        eff.transform.position = lcEffectsPos -new Vector3( zpos [0] + 1f, -0.5f, 0);
+        eff.transform.position = lcEffectsPos -new Vector3( xOffsets [0] + 1f, -0.5f, 0);
        
         for (var i = 0; i < 3; i++)
         {
 
-            eff.transform.position = lcEffectsPos - new Vector3(zpos[i] -2.5f , 0.1f,2f);
+            eff.transform.position = lcEffectsPos - new Vector3(xOffsets[i] -2.5f , 0.1f,2f);
             yield return new WaitForSeconds(0.5f);
         }
     }
 
-    float[] zpos = { 3f, 1.5f, 0, 3f, 1.5f, 0f };
+    float[] xOffsets = { 3f, 1.5f, 0, 3f, 1.5f, 0f };
 
     public void moreGames()
     {

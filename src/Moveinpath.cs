@@ -33,10 +33,10 @@ public class Moveinpath : MonoBehaviour {
             {
                 return;
             }
-            Vector3 ss=transform.localPosition;
+            Vector3 localPos=transform.localPosition;
             // Lifts the object by Heightvalue over 0.15 s before the main move, and the second
             // tween waits out that 0.15 s delay.
-            iTween.MoveTo(gameObject, iTween.Hash("y", ss.y+Heightvalue,"time",0.15, "easetype", "Linear", "islocal", true));
+            iTween.MoveTo(gameObject, iTween.Hash("y", localPos.y+Heightvalue,"time",0.15, "easetype", "Linear", "islocal", true));
 
             iTween.MoveTo(gameObject, iTween.Hash("position", Pointmove.transform.position, "time", Timetofinish,"delay",0.15, "easetype", "Linear","islocal",false));
             // Count only gates how many times the trigger is re-armed, at most Movepos.Length-1

@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public class UserlvlBtns : MonoBehaviour
 {	
-	private bool _boolean;
+	private bool tabsLocked;
 
 	/// <summary>
 	/// First level number of each of the ten download tabs, in steps of 100: tab 3 starts at 201.
@@ -69,8 +69,8 @@ public class UserlvlBtns : MonoBehaviour
 			}
 			
 			// The tab checks form one else-if chain, so a click loads tiles for at most one tab,
-			// and only while _boolean is false.
-			if(GameObject.Find ("downTab1").GetComponent<GUITexture> ().HitTest (Input.mousePosition) && _boolean==false )
+			// and only while tabsLocked is false.
+			if(GameObject.Find ("downTab1").GetComponent<GUITexture> ().HitTest (Input.mousePosition) && tabsLocked==false )
 			{				
 				
 				print("creatNext Buttons");
@@ -79,63 +79,63 @@ public class UserlvlBtns : MonoBehaviour
 				SliderControlVertical.mee.clearTiles();
 				SliderControlVertical.mee.createTiles(tabSeries[0]);
 			}
-			else if(GameObject.Find ("downTab2").GetComponent<GUITexture> ().HitTest (Input.mousePosition) && _boolean==false)
+			else if(GameObject.Find ("downTab2").GetComponent<GUITexture> ().HitTest (Input.mousePosition) && tabsLocked==false)
 			{
 				print("creatNext Buttons in 2");
 				
 				SliderControlVertical.mee.clearTiles();
 				SliderControlVertical.mee.createTiles(tabSeries[1]);
 			}
-			else if(GameObject.Find ("downTab3").GetComponent<GUITexture> ().HitTest (Input.mousePosition) && _boolean==false)
+			else if(GameObject.Find ("downTab3").GetComponent<GUITexture> ().HitTest (Input.mousePosition) && tabsLocked==false)
 			{
 				print("creatNext Buttons in 3");
 				
 				SliderControlVertical.mee.clearTiles();
 				SliderControlVertical.mee.createTiles(tabSeries[2]);
 			}
-			else if(GameObject.Find ("downTab4").GetComponent<GUITexture> ().HitTest (Input.mousePosition) && _boolean==false)
+			else if(GameObject.Find ("downTab4").GetComponent<GUITexture> ().HitTest (Input.mousePosition) && tabsLocked==false)
 			{
 				print("creatNext Buttons in 4");
 				
 				SliderControlVertical.mee.clearTiles();
 				SliderControlVertical.mee.createTiles(tabSeries[3]);
 			}
-			else if(GameObject.Find ("downTab5").GetComponent<GUITexture> ().HitTest (Input.mousePosition) && _boolean==false)
+			else if(GameObject.Find ("downTab5").GetComponent<GUITexture> ().HitTest (Input.mousePosition) && tabsLocked==false)
 			{
 				print("creatNext Buttons in 5");
 				
 				SliderControlVertical.mee.clearTiles();
 				SliderControlVertical.mee.createTiles(tabSeries[4]);
 			}
-			else if(GameObject.Find ("downTab6").GetComponent<GUITexture> ().HitTest (Input.mousePosition) && _boolean==false)
+			else if(GameObject.Find ("downTab6").GetComponent<GUITexture> ().HitTest (Input.mousePosition) && tabsLocked==false)
 			{
 				print("creatNext Buttons in 6");
 				
 				SliderControlVertical.mee.clearTiles();
 				SliderControlVertical.mee.createTiles(tabSeries[5]);
 			}
-			else if(GameObject.Find ("downTab7").GetComponent<GUITexture> ().HitTest (Input.mousePosition) && _boolean==false)
+			else if(GameObject.Find ("downTab7").GetComponent<GUITexture> ().HitTest (Input.mousePosition) && tabsLocked==false)
 			{
 				print("creatNext Buttons in 7");
 				
 				SliderControlVertical.mee.clearTiles();
 				SliderControlVertical.mee.createTiles(tabSeries[6]);
 			}
-			else if(GameObject.Find ("downTab8").GetComponent<GUITexture> ().HitTest (Input.mousePosition) && _boolean==false)
+			else if(GameObject.Find ("downTab8").GetComponent<GUITexture> ().HitTest (Input.mousePosition) && tabsLocked==false)
 			{
 				print("creatNext Buttons in 8");
 				
 				SliderControlVertical.mee.clearTiles();
 				SliderControlVertical.mee.createTiles(tabSeries[7]);
 			}
-			else if(GameObject.Find ("downTab9").GetComponent<GUITexture> ().HitTest (Input.mousePosition) && _boolean==false)
+			else if(GameObject.Find ("downTab9").GetComponent<GUITexture> ().HitTest (Input.mousePosition) && tabsLocked==false)
 			{
 				print("creatNext Buttons in 9");
 				
 				SliderControlVertical.mee.clearTiles();
 				SliderControlVertical.mee.createTiles(tabSeries[8]);
 			}
-			else if(GameObject.Find ("downTab10").GetComponent<GUITexture> ().HitTest (Input.mousePosition) && _boolean==false)
+			else if(GameObject.Find ("downTab10").GetComponent<GUITexture> ().HitTest (Input.mousePosition) && tabsLocked==false)
 			{
 				print("creatNext Buttons in 10");
 				
@@ -146,26 +146,26 @@ public class UserlvlBtns : MonoBehaviour
 			{
 				// These hit tests do nothing; a click on popup chrome simply falls through to the
 				// cooldown below.
-				if(GameObject.Find ("popupDown").GetComponent<GUITexture> ().HitTest (Input.mousePosition) && _boolean==false)
+				if(GameObject.Find ("popupDown").GetComponent<GUITexture> ().HitTest (Input.mousePosition) && tabsLocked==false)
 				{				
 				}
-				else if(GameObject.Find ("popupTop").GetComponent<GUITexture> ().HitTest (Input.mousePosition) && _boolean==false)
+				else if(GameObject.Find ("popupTop").GetComponent<GUITexture> ().HitTest (Input.mousePosition) && tabsLocked==false)
 				{
 				}
-				else if(GameObject.Find ("popupBgBottom").GetComponent<GUITexture> ().HitTest (Input.mousePosition) && _boolean==false)
+				else if(GameObject.Find ("popupBgBottom").GetComponent<GUITexture> ().HitTest (Input.mousePosition) && tabsLocked==false)
 				{
 				}			
 				
 			}
 			// Any click while the popup is open, even one that hits nothing, starts a two second
 			// lockout on the tab buttons.
-			_boolean=true;
-			Invoke("_booleanFalse",2f);			
+			tabsLocked=true;
+			Invoke("unlockTabs",2f);			
 		}
 	}
 	
-	void _booleanFalse()
+	void unlockTabs()
 	{
-		_boolean = false;
+		tabsLocked = false;
 	}
 }

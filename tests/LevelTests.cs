@@ -32,7 +32,7 @@ public class LevelTests : Play
 		Assert.True(game.lvlCompleteScriptRef.stars.All(s => s.activeSelf));
 		Assert.False(game.GameOver.activeSelf);
 		Assert.Equal(100, RBike.obj.GetComponent<Rigidbody2D>().drag);
-		// The last of the three placements: the finish less (zpos[2] - 2.5, 0.1, 2).
+		// The last of the three placements: the finish less (xOffsets[2] - 2.5, 0.1, 2).
 		Assert.Equal(102.5f, GameObject.Find("Celebration(Clone)").transform.position.x, 3);
 	}
 
