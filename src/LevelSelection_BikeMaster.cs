@@ -28,7 +28,7 @@ public class LevelSelection_BikeMaster : MonoBehaviour
 	   unlockedLevels = PlayerPrefs.GetInt("LevelsUnlocked");
 		for (int i=0; i<Levels.Length; i++) 
 		{
-			Levels[i].transform.GetChild(1).GetComponent<UnityEngine.UI.Text>().text = string.Empty+(i+1).ToString();
+			Levels[i].transform.GetChild(1).GetComponent<UnityEngine.UI.Text>().text = (i+1).ToString();
 		}
         for (int i = 0; i < Levelsets.Length; i++)
         {

@@ -25,7 +25,7 @@ public class Moveinpath : MonoBehaviour {
         {
             // Path mode: follows the iTweenPath registered under Pathstring over Timetofinish
             // seconds at constant speed, in local space.
-            iTween.MoveTo(gameObject, iTween.Hash("Path", iTweenPath.GetPath(string.Empty + Pathstring), "time", Timetofinish, "islocal", true, "easetype", iTween.EaseType.linear));
+            iTween.MoveTo(gameObject, iTween.Hash("Path", iTweenPath.GetPath(Pathstring), "time", Timetofinish, "islocal", true, "easetype", iTween.EaseType.linear));
         }
         else
         {

@@ -9,7 +9,7 @@ public class Ping : MonoBehaviour {
 	void Start () {
         // Moves one local axis, named by Axisname, to Value and back forever; "Looptype" is passed
         // as the key spelling as written.
-        iTween.MoveTo(gameObject, iTween.Hash(""+Axisname, Value, "time", Timetofinish,"easetype",iTween.EaseType.easeOutSine,"islocal",true,"Looptype",iTween.LoopType.pingPong));
+        iTween.MoveTo(gameObject, iTween.Hash(Axisname, Value, "time", Timetofinish,"easetype",iTween.EaseType.easeOutSine,"islocal",true,"Looptype",iTween.LoopType.pingPong));
 	}
 	
 	// Update is called once per frame

@@ -16,7 +16,7 @@ public class Rotateobj : MonoBehaviour {
         if (Isrotate)
         {
             // Continuous mode: keeps turning by Value on the axis each cycle, looping with no end.
-            iTween.RotateBy(gameObject, iTween.Hash("" + Axisname, Value, "time", Timetofinish, "easetype", "Linear", "islocal", true, "loopType", iTween.LoopType.loop));
+            iTween.RotateBy(gameObject, iTween.Hash(Axisname, Value, "time", Timetofinish, "easetype", "Linear", "islocal", true, "loopType", iTween.LoopType.loop));
         }
         else
         {
@@ -28,14 +28,14 @@ public class Rotateobj : MonoBehaviour {
     /// never stops unless the object is destroyed or CancelInvoke is called.
     /// </summary>
     void Rotate1() {
-        iTween.RotateTo(gameObject, iTween.Hash("" + Axisname, Value, "time", Timetofinish, "easetype", "Linear", "islocal", true, "loopType", iTween.LoopType.pingPong));
+        iTween.RotateTo(gameObject, iTween.Hash(Axisname, Value, "time", Timetofinish, "easetype", "Linear", "islocal", true, "loopType", iTween.LoopType.pingPong));
         // The extra 0.25 s lets the current tween finish before the opposite one starts.
         Invoke("Rotate2",Timetofinish+0.25f);
     }
 
     void Rotate2()
     {
-        iTween.RotateTo(gameObject, iTween.Hash("" + Axisname, -Value, "time", Timetofinish, "easetype", "Linear", "islocal", true, "loopType", iTween.LoopType.pingPong));
+        iTween.RotateTo(gameObject, iTween.Hash(Axisname, -Value, "time", Timetofinish, "easetype", "Linear", "islocal", true, "loopType", iTween.LoopType.pingPong));
         Invoke("Rotate1", Timetofinish + 0.25f);
     }
 

@@ -19,7 +19,7 @@ public class Rotatobjectto : MonoBehaviour {
      void Startnow()
     {
         Debug.Log("rotate?? ");
-        iTween.RotateTo(gameObject, iTween.Hash("" + Axisname, Anglevalue, "time", Timetofinish, "delay", delayvalue, "easetype", "Linear", "islocal", true));
+        iTween.RotateTo(gameObject, iTween.Hash(Axisname, Anglevalue, "time", Timetofinish, "delay", delayvalue, "easetype", "Linear", "islocal", true));
         if (MoveX)
         {
             // This move uses iTween defaults, world space with no time or delay set, unlike the

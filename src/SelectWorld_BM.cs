@@ -51,7 +51,7 @@ public class SelectWorld_BM : MonoBehaviour
 		BackNavController.backfunctionEvent += new BackNavController.backFunction(checkBack);
 		// The page name is appended to the navigation string only once, guarded by a substring
 		// check.
-		if(!BackNavController.pageNavigationStr.Contains(""+this.name))
+		if(!BackNavController.pageNavigationStr.Contains(this.name))
 		{
 			BackNavController.pageNavigationStr += "_"+this.name;
 			BackNavController.Instance.Checklist(this.gameObject);

@@ -14,6 +14,6 @@ public class Simplemove : MonoBehaviour {
 	{
 		
 		// Moves one local axis to Valuetomove, an absolute target rather than an offset.
-		iTween.MoveTo (gameObject, iTween.Hash ("" + Axisname, Valuetomove, "time",timetofinish,"delay",delayvalue,"islocal",true));
+		iTween.MoveTo (gameObject, iTween.Hash (Axisname, Valuetomove, "time",timetofinish,"delay",delayvalue,"islocal",true));
 	}
 }

@@ -16,7 +16,7 @@ public class UserlvlBtns : MonoBehaviour
 	{
 		// Group2 starts hidden; the next/prev buttons fade it in and out as the two groups slide
 		// past each other.
-		iTween.FadeTo (GameObject.Find ("Group2").gameObject, iTween.Hash ("alpha", 0, "time", .5f, "delay", .01, "easetype", "easeInExpo"));
+		iTween.FadeTo (GameObject.Find ("Group2"), iTween.Hash ("alpha", 0, "time", .5f, "delay", .01, "easetype", "easeInExpo"));
 	}
 
 	void Update ()
@@ -52,19 +52,19 @@ public class UserlvlBtns : MonoBehaviour
 			{
 				// Next slides Group1 off to the left and brings Group2 to x .1282493, the same
 				// resting x Group1 uses when prev is pressed.
-				iTween.MoveTo(GameObject.Find("Group1").gameObject, iTween.Hash("x", -1f , "time", .8f, "delay", .05, "easetype", "easeInExpo"));
+				iTween.MoveTo(GameObject.Find("Group1"), iTween.Hash("x", -1f , "time", .8f, "delay", .05, "easetype", "easeInExpo"));
 				
-				iTween.MoveTo(GameObject.Find("Group2").gameObject, iTween.Hash("x", .1282493f , "time", .8f, "delay", .05, "easetype", "easeOutExpo"));
-				iTween.FadeTo (GameObject.Find ("Group2").gameObject, iTween.Hash ("alpha", 1, "time", .5f, "delay", .05, "easetype", "easeInExpo"));
+				iTween.MoveTo(GameObject.Find("Group2"), iTween.Hash("x", .1282493f , "time", .8f, "delay", .05, "easetype", "easeOutExpo"));
+				iTween.FadeTo (GameObject.Find ("Group2"), iTween.Hash ("alpha", 1, "time", .5f, "delay", .05, "easetype", "easeInExpo"));
 				
 							}
 			
 			if(GameObject.Find ("prevDownTabs").GetComponent<GUITexture> ().HitTest (Input.mousePosition))
 			{
-				iTween.MoveTo(GameObject.Find("Group2").gameObject, iTween.Hash("x", 1.19058f , "time", .8f, "delay", .05, "easetype", "easeInExpo"));
+				iTween.MoveTo(GameObject.Find("Group2"), iTween.Hash("x", 1.19058f , "time", .8f, "delay", .05, "easetype", "easeInExpo"));
 				
-				iTween.MoveTo(GameObject.Find("Group1").gameObject, iTween.Hash("x", .1282493f , "time", .8f, "delay", .05, "easetype", "easeOutExpo"));
-				iTween.FadeTo (GameObject.Find ("Group2").gameObject, iTween.Hash ("alpha", 0, "time", .5f, "delay", .1, "easetype", "easeInExpo"));
+				iTween.MoveTo(GameObject.Find("Group1"), iTween.Hash("x", .1282493f , "time", .8f, "delay", .05, "easetype", "easeOutExpo"));
+				iTween.FadeTo (GameObject.Find ("Group2"), iTween.Hash ("alpha", 0, "time", .5f, "delay", .1, "easetype", "easeInExpo"));
 				
 			}
 			

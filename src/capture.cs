@@ -34,7 +34,7 @@ public class capture : MonoBehaviour {
             print("Count"+Count);
             // The texture is Screen.width/1.75 wide, e.g. 1920 gives 1098, and matches the width
             // of the read rectangle below.
-            tex[Count] = new Texture2D(Mathf.CeilToInt(Screen.width / 1.75f), Mathf.CeilToInt(Screen.height), TextureFormat.RGB24, false);
+            tex[Count] = new Texture2D(Mathf.CeilToInt(Screen.width / 1.75f), Screen.height, TextureFormat.RGB24, false);
             // ReadPixels must run after rendering ends, otherwise the frame buffer is not yet
             // complete.
             yield return new WaitForEndOfFrame();
