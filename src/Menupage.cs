@@ -27,8 +27,8 @@ public class Menupage : MonoBehaviour {
 	public UnityEngine.UI.Text  MoneyAvail;
 	// Use this for initialization
 	void Start () {
-		// -1 keeps the screen from dimming while the menu is open.
-		Screen.sleepTimeout = -1;
+		// Keeps the screen from dimming while the menu is open.
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		// First-run defaults: outfit item 1 of each kind is owned and selected, once only.
 		if(!PlayerPrefs.HasKey ("SetDefaultValues"))
 		{		
