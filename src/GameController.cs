@@ -283,7 +283,7 @@ public class GameController : MonoBehaviour
 
             switch (SelectWorld_BM.selectedWorld)
             {
-                case 1: RateLevelNo = RateLevelNo; break;
+                case 1: break;
                 case 2: RateLevelNo = RateLevelNo + (SelectWorld_BM.selectedWorld * 7)+1; Debug.Log("RateLevelNo::::::::" + RateLevelNo + "......" + SelectWorld_BM.selectedWorld); break;
                 case 3: RateLevelNo = RateLevelNo +( (SelectWorld_BM.selectedWorld * 10)); break;
                 case 4: RateLevelNo = RateLevelNo + (SelectWorld_BM.selectedWorld * 11)+1; break;
